@@ -13,7 +13,8 @@ public record struct Vector3(float x, float y, float z)
 public record struct Quaternion(Vector3 eulerAngles)
 {
     public static readonly Quaternion identity;
-    public static Quaternion Euler(float x, float y, float z) => new(new((x % 360 + 360) % 360, (y % 360 + 360) % 360, (z % 360 + 360) % 360));
+    public static Quaternion Euler(float x, float y, float z) => new(new(Repeat(x), Repeat(y), Repeat(z)));
+    static float Repeat(float angle) => (angle % 360 + 360) % 360;
 }
 
 public class Transform
